@@ -93,7 +93,9 @@ namespace MultithreadingDemo
 		private void TaskCalc()
 		{
 			while(ix < 1920000) {
-				_cdEvent.Wait();
+				// The WaitHandle is set only at the end of Signal, so the Reset below can't be
+				// overtaken by a late set of the same Signal.
+				_cdEvent.WaitHandle.WaitOne();
 
 				x += dt*dx;
 				y += dt*dy;
@@ -152,11 +154,14 @@ namespace MultithreadingDemo
 				// bit raises the point 70 pixels from the bottom edge.
 				_points[offbase+off-1] = new PointF((float)((offbase+off-1)*10), (float)(480-(70*mis)));
 
+				Int32 last = offbase;
 				_cdEvent.Signal();
 				// Blocks until ControlTask has moved offbase forward, so no worker reads offbase
-				// while it changes.
-				_mrMI.WaitOne();
-				_mrMI.Reset();
+				// while it changes. _mrMI stays set until ControlTask has seen this round's eight
+				// signals, so a worker back early goes round until offbase moves.
+				while(last == offbase) {
+					_mrMI.WaitOne();
+				}
 			}
 			// The barrier has ten participants: eight workers, ControlTask and the UI thread in
 			// bMISync_Click, which waits here for the whole curve.
@@ -165,11 +170,13 @@ namespace MultithreadingDemo
 		private void ControlTask()
 		{
 			while(offbase <= 64) {
-				// Each round waits for all eight workers, then advances offbase by 8. Resetting
-				// the countdown before setting _mrMI gives the next round a full count of eight.
-				_cdEvent.Wait();
-				offbase += 8;
+				// Each round waits for all eight workers, then advances offbase by 8. All eight
+				// have passed the last round's WaitOne, so _mrMI can be reset. Resetting the
+				// countdown before offbase moves gives the next round a full count of eight.
+				_cdEvent.WaitHandle.WaitOne();
+				_mrMI.Reset();
 				_cdEvent.Reset();
+				offbase += 8;
 				_mrMI.Set();
 			}
 			_barrier.SignalAndWait();
@@ -426,6 +433,8 @@ namespace MultithreadingDemo
 				taskList.Add(System.Threading.Tasks.Task.Run(() => ControlTask()));
 
 				_barrier.SignalAndWait();
+				// The tasks leave the barrier too, and only an ended task may be disposed.
+				Task.WaitAll(taskList.ToArray());
 
 				lMISync.Text = Math.Round(DateTime.Now.Subtract(sTim).TotalMilliseconds, 4).ToString() + " Milliseconds";
 				Bitmap overlayBitmap = new Bitmap(640, 480);
