@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -37,6 +38,9 @@ namespace MultithreadingDemo.Tests
             Button labels = Get<Button>(_form, "bLabels");
             Panel panel = Get<Panel>(_form, "pLabels");
             labels.PerformClick();
+            // Stop is ignored until all 16 label tasks have joined the barrier.
+            labels.PerformClick();
+            Assert.Equal("Wait...", labels.Text);
             Assert.True(Pump(() => labels.Text == "Stop" && panel.Controls.Count == 16, 60));
             Point[] before = panel.Controls.Cast<Control>().Select(label => label.Location).ToArray();
             Assert.True(Pump(() => !before.SequenceEqual(panel.Controls.Cast<Control>().Select(label => label.Location)), 10));
@@ -57,6 +61,31 @@ namespace MultithreadingDemo.Tests
 
             Assert.True(most > 0);
             Assert.True(Drawn());
+        }
+
+        [Fact]
+        public void StopCancelsTheWorker()
+        {
+            Button worker = Get<Button>(_form, "bWorker");
+            worker.PerformClick();
+            Assert.True(Pump(() => Get<ProgressBar>(_form, "pbWorker").Value > 0, 60));
+            // RunWorkerCompleted says so in a message box; the timer reads and closes it.
+            string[] said = null;
+            Timer close = new Timer { Interval = 100 };
+            close.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal);
+                said = box?.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Where(field => field.FieldType == typeof(string)).Select(field => (string)field.GetValue(box)).ToArray();
+                box?.Close();
+            };
+            close.Start();
+            worker.PerformClick();
+            Assert.True(Pump(() => said != null, 60));
+            close.Stop();
+
+            Assert.Contains("Worker cancelled", said);
+            Assert.Equal("Worker", worker.Text);
         }
     }
 }
