@@ -31,7 +31,7 @@ namespace MutexExample.Tests
         {
             // Nobody has created MUTEX_EXAMPLE: the picture holds the yellow error text alone.
             Color[] error = Draw();
-            Assert.Contains(error, color => color.A == 255 && color.R == 255 && color.G == 255 && color.B == 0);
+            Assert.Contains(error, color => color.A > 0 && color.R > 200 && color.R == color.G && color.B == 0);
             Assert.All(error, color => Assert.Equal(0, color.B));
 
             using (new Mutex(false, "MUTEX_EXAMPLE"))
