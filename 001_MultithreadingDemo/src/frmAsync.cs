@@ -184,6 +184,7 @@ namespace MultithreadingDemo
 				var bmp = new Bitmap(320, 240);
 				var gr = Graphics.FromImage(bmp);
 				gr.FillRectangle(Brushes.White, new Rectangle(0, 0, 320, 240));
+				gr.Dispose();
 				double minx = _limits[f, 0];
 				double maxx = _limits[f, 1];
 				double miny = _limits[f, 2];
@@ -206,12 +207,13 @@ namespace MultithreadingDemo
 							}
 						}
 						// A pixel is coloured if either part of z stays below 100. With color = 0
-						// all three channels are 0 and the pixel is black.
+						// all three channels are 0 and the pixel is black. The other part and the
+						// magnitude can be far beyond Int32, so the channels are taken in double.
 						if (Math.Abs(z.Real) < 100 || Math.Abs(z.Imaginary) < 100)
 						{
-							int r = n * color * (int)Math.Abs(z.Real) % 255;
-							int g = n * color * (int)Math.Abs(z.Imaginary) % 255;
-							int b = n * color * (int)z.Magnitude % 255;
+							int r = (int)(n * color * Math.Floor(Math.Abs(z.Real)) % 255);
+							int g = (int)(n * color * Math.Floor(Math.Abs(z.Imaginary)) % 255);
+							int b = (int)(n * color * Math.Floor(z.Magnitude) % 255);
 							// The row is flipped so that larger imaginary values appear higher up.
 							bmp.SetPixel(px, 239 - py, Color.FromArgb(r, g, b));
 						}
@@ -297,8 +299,11 @@ namespace MultithreadingDemo
 					// Zum Anfang in der Datei wechseln
 					fs.Seek(0, SeekOrigin.Begin);
 
-					// Datei dem Image übergeben
-					pbFile.Image = Image.FromStream(fs);
+					// Datei dem Image übergeben; die Kopie braucht den Stream nicht mehr
+					using (var image = Image.FromStream(fs))
+					{
+						pbFile.Image = new Bitmap(image);
+					}
 
 					// Datei schließen
 					fs.Close();
@@ -352,8 +357,11 @@ namespace MultithreadingDemo
 					{
 						var bmpb = await BiomorphAsync(new Complex(rnd.NextDouble() * (rnd.Next(3) + 1), rnd.NextDouble() * (rnd.Next(3) + 1)), rnd.Next(10), rnd.Next(2));
 						gr.DrawImage(bmpb, x, y);
+						bmpb.Dispose();
 
+						var old = pbBio.Image;
 						pbBio.Image = bmp.Clone() as Bitmap;
+						old.Dispose();
 
 						// Tiles fill a 2 by 2 grid of 320 by 240 and wrap around to overwrite the
 						// oldest tile.

@@ -366,6 +366,7 @@ namespace MultithreadingDemo
 			GenerateSeries();
 
 			lMISingle.Text = "";
+			pbDrawing.Image?.Dispose();
 			pbDrawing.Image = null;
 			_points = new PointF[64];
 			try {
@@ -405,6 +406,7 @@ namespace MultithreadingDemo
 				Graphics overlayGraphics = Graphics.FromImage(overlayBitmap);
 				overlayGraphics.FillRectangle(Brushes.White, new Rectangle(0, 0, 640, 480));
 				overlayGraphics.DrawLines(Pens.Black, _points);
+				overlayGraphics.Dispose();
 				pbDrawing.Image = overlayBitmap;
 			} catch(Exception exc) {
 				MessageBox.Show(exc.Message);
@@ -415,6 +417,7 @@ namespace MultithreadingDemo
 			GenerateSeries();
 
 			lMISync.Text = "";
+			pbDrawing.Image?.Dispose();
 			pbDrawing.Image = null;
 			_points = new PointF[64];
 			List<System.Threading.Tasks.Task> taskList = new List<System.Threading.Tasks.Task>();
@@ -441,6 +444,7 @@ namespace MultithreadingDemo
 				Graphics overlayGraphics = Graphics.FromImage(overlayBitmap);
 				overlayGraphics.FillRectangle(Brushes.White, new Rectangle(0, 0, 640, 480));
 				overlayGraphics.DrawLines(Pens.Black, _points);
+				overlayGraphics.Dispose();
 				pbDrawing.Image = overlayBitmap;
 			} catch(Exception exc) {
 				MessageBox.Show(exc.Message);
@@ -497,6 +501,7 @@ namespace MultithreadingDemo
 			GenerateSeries();
 
 			lChain.Text = "";
+			pbDrawing.Image?.Dispose();
 			pbDrawing.Image = null;
 			_points = new PointF[64];
 			offbase = 1;
@@ -530,6 +535,7 @@ namespace MultithreadingDemo
 				Graphics overlayGraphics = Graphics.FromImage(overlayBitmap);
 				overlayGraphics.FillRectangle(Brushes.White, new Rectangle(0, 0, 640, 480));
 				overlayGraphics.DrawLines(Pens.Black, _points);
+				overlayGraphics.Dispose();
 				pbDrawing.Image = overlayBitmap;
 			} catch(Exception exc) {
 				MessageBox.Show(exc.Message);

@@ -47,6 +47,9 @@ namespace MultithreadingDemo
         #region Lorenz attractor in a separate thread
         private Task _lTask = null;
         private Bitmap _bitmap = null;
+        // Lorenz's own, so that Labels running beside it keep theirs in _cancel and _barrier.
+        private CancellationTokenSource _lorenzCancel = null;
+        private Barrier _lorenzBarrier = null;
 
         /// <summary>
         /// Visualize the Lorenz attractor. This is a thread that has no awaits, so UI will only be active at the end of each outer loop.
@@ -59,7 +62,7 @@ namespace MultithreadingDemo
         {
             // The UI thread is the barrier's first participant, so this makes two. The Stop
             // click's SignalAndWait therefore returns only after the catch below signals.
-            _barrier.AddParticipant();
+            _lorenzBarrier.AddParticipant();
             // EndInvoke blocks until the UI thread has changed the button text, so the button
             // reads "Stop" before the first step is drawn.
             bLorenz.EndInvoke(bLorenz.BeginInvoke(new Action(() =>
@@ -105,7 +108,9 @@ namespace MultithreadingDemo
                         {
                             // The UI gets its own copy, so this thread can keep calling SetPixel
                             // on _bitmap.
+                            Image old = pbDrawing.Image;
                             pbDrawing.Image = _bitmap.Clone() as Bitmap;
+                            old?.Dispose();
                             done = true;
                         }));
 
@@ -115,13 +120,13 @@ namespace MultithreadingDemo
                     
                     // Cancellation surfaces as an OperationCanceledException, and the catch turns
                     // it into the barrier signal.
-                    _cancel.Token.ThrowIfCancellationRequested();
+                    _lorenzCancel.Token.ThrowIfCancellationRequested();
                 }
             }
             catch
             {
                 // Releases the UI thread waiting in bLorenz_Click.
-                _barrier.SignalAndWait();
+                _lorenzBarrier.SignalAndWait();
             }
         }
         #endregion
@@ -140,13 +145,6 @@ namespace MultithreadingDemo
         /// <param name="text">Label text</param>
         private void LabelCircle(double r, double xc, double yc, int dir, string text)
         {
-            _barrier.AddParticipant();
-            // Indicate that part of the sequence of tasks is running and can be stopped.
-            if (_barrier.ParticipantCount == 17) bLabels.BeginInvoke(new Action(() =>
-            {
-                bLabels.Text = "Stop";
-            }));
-
             Label label = new Label();
             label.Text = text;
             label.AutoSize = true;
@@ -166,6 +164,15 @@ namespace MultithreadingDemo
                     pLabels.Controls.Add(label);
                 })));
             }
+
+            // Joins only once its label is in place, so a Stop, which blocks the UI thread, never
+            // waits on a task that still needs it.
+            _barrier.AddParticipant();
+            // Indicate that part of the sequence of tasks is running and can be stopped.
+            if (_barrier.ParticipantCount == 17) bLabels.BeginInvoke(new Action(() =>
+            {
+                bLabels.Text = "Stop";
+            }));
 
             try
             {
@@ -206,13 +213,6 @@ namespace MultithreadingDemo
         /// <param name="text">Label text</param>
         private void LabelEllipse(double r1, double r2, double xc, double yc, int dir, string text)
         {
-            _barrier.AddParticipant();
-            // Indicate that the part of the sequence of tasks is running and can be stopped.
-            if (_barrier.ParticipantCount == 17) bLabels.BeginInvoke(new Action(() =>
-            {
-                bLabels.Text = "Stop";
-            }));
-
             Label label = new Label();
             label.Text = text;
             label.AutoSize = true;
@@ -230,6 +230,13 @@ namespace MultithreadingDemo
                     pLabels.Controls.Add(label);
                 })));
             }
+
+            _barrier.AddParticipant();
+            // Indicate that the part of the sequence of tasks is running and can be stopped.
+            if (_barrier.ParticipantCount == 17) bLabels.BeginInvoke(new Action(() =>
+            {
+                bLabels.Text = "Stop";
+            }));
 
             // No try / catch this time since we are exiting anyway.
             while (!_cancel.Token.IsCancellationRequested)
@@ -252,6 +259,8 @@ namespace MultithreadingDemo
 
         #region Worker thread with progress reporting
         private int[] _iBitmap = null;
+        // The Worker's own, so that Lorenz running beside it keeps _bitmap.
+        private Bitmap _workerBitmap = null;
         private const double _t = 1.5;
         private const int _height = 480, _width = 640;
 
@@ -304,12 +313,12 @@ namespace MultithreadingDemo
                     }
 
                     // Increment counter and periodically report progress.
-                    if (++nCount >= 3072)
+                    // Columns run at once, so the count is kept by Interlocked.
+                    if (Interlocked.Increment(ref nCount) % 3072 == 0)
                     {
                         // 640 × 480 = 307200 pixels, and 307200 / 3072 gives about 100 reports,
                         // matching the progress bar's default Maximum of 100 at Step 1.
                         bwNewton.ReportProgress(0);
-                        nCount = 1;
                     }
                 }
 
@@ -319,12 +328,12 @@ namespace MultithreadingDemo
                 lock (_lockObj)
                 {
                     // Restore the array back to the bitmap and display it.
-                    var data = _bitmap.LockBits(new Rectangle(0, 0, _width, _height),
+                    var data = _workerBitmap.LockBits(new Rectangle(0, 0, _width, _height),
                         ImageLockMode.ReadWrite, PixelFormat.Format32bppRgb);
                     Marshal.Copy(_iBitmap, 0, data.Scan0, _iBitmap.Length);
-                    _bitmap.UnlockBits(data);
+                    _workerBitmap.UnlockBits(data);
 
-                    Bitmap bmp = _bitmap.Clone() as Bitmap;
+                    Bitmap bmp = _workerBitmap.Clone() as Bitmap;
 
                     pbDrawing.BeginInvoke(new Action(() =>
                     {
@@ -385,24 +394,25 @@ namespace MultithreadingDemo
             if (bLorenz.Text == "Lorenz")
             {
                 // The UI thread starts as the only participant, and Lorenz adds itself.
-                _barrier = new Barrier(1);
+                _lorenzBarrier = new Barrier(1);
                 _bitmap = new Bitmap(640, 480);
                 Graphics g = Graphics.FromImage(_bitmap);
                 g.FillRectangle(Brushes.Black, new Rectangle(0, 0, _bitmap.Width, _bitmap.Height));
+                g.Dispose();
                 pbDrawing.Image = _bitmap.Clone() as Bitmap;
                 pbDrawing.BringToFront();
 
-                _cancel = new CancellationTokenSource();
+                _lorenzCancel = new CancellationTokenSource();
                 // If the token is already cancelled before the task starts, Lorenz never runs.
-                _lTask = Task.Run(() => { Lorenz(); }, _cancel.Token);
+                _lTask = Task.Run(() => { Lorenz(); }, _lorenzCancel.Token);
             }
             else
             {
                 try
                 {
-                    _cancel.Cancel();
+                    _lorenzCancel.Cancel();
                     // Blocks the UI thread until Lorenz signals from its catch.
-                    _barrier.SignalAndWait();
+                    _lorenzBarrier.SignalAndWait();
                     bLorenz.Text = "Lorenz";
                     Thread.Sleep(1000);
                 }
@@ -412,9 +422,9 @@ namespace MultithreadingDemo
                 }
                 finally
                 {
-                    _cancel.Dispose();
+                    _lorenzCancel.Dispose();
                     _lTask.Dispose();
-                    _barrier.Dispose();
+                    _lorenzBarrier.Dispose();
                 }
             }
         }
@@ -424,7 +434,13 @@ namespace MultithreadingDemo
             if (bLabels.Text == "Labels")
             {
                 // Clearing first makes the indexes the label tasks read from Controls.Count start
-                // at 0.
+                // at 0. The last run's labels and their fonts are released.
+                for (int i = pLabels.Controls.Count - 1; i >= 0; i--)
+                {
+                    Control label = pLabels.Controls[i];
+                    label.Dispose();
+                    label.Font.Dispose();
+                }
                 pLabels.Controls.Clear();
                 pLabels.BringToFront();
                 _cancel = new CancellationTokenSource();
@@ -490,20 +506,21 @@ namespace MultithreadingDemo
         {
             if (bWorker.Text == "Worker")
             {
-                _bitmap = new Bitmap(640, 480);
-                Graphics g = Graphics.FromImage(_bitmap);
-                g.FillRectangle(Brushes.Black, new Rectangle(0, 0, _bitmap.Width, _bitmap.Height));
-                pbDrawing.Image = _bitmap.Clone() as Bitmap;
+                _workerBitmap = new Bitmap(640, 480);
+                Graphics g = Graphics.FromImage(_workerBitmap);
+                g.FillRectangle(Brushes.Black, new Rectangle(0, 0, _workerBitmap.Width, _workerBitmap.Height));
+                g.Dispose();
+                pbDrawing.Image = _workerBitmap.Clone() as Bitmap;
                 pbDrawing.BringToFront();
 
                 // Get the graph data for access by the background thread.
                 _iBitmap = new int[_height * _width];
                 // Format32bppRgb uses 4 bytes per pixel, so each 640-wide row is exactly 640 ints.
                 // Copying the black image out first leaves unconverged pixels black.
-                var data = _bitmap.LockBits(new Rectangle(0, 0, _width, _height),
+                var data = _workerBitmap.LockBits(new Rectangle(0, 0, _width, _height),
                     ImageLockMode.ReadWrite, PixelFormat.Format32bppRgb);
                 Marshal.Copy(data.Scan0, _iBitmap, 0, _iBitmap.Length);
-                _bitmap.UnlockBits(data);
+                _workerBitmap.UnlockBits(data);
 
                 // Start the worker and enable the Stop button.
                 bwNewton.RunWorkerAsync();

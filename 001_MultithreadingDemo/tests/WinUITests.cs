@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -21,12 +22,23 @@ namespace MultithreadingDemo.Tests
             return picture != null && Pixels(picture).Any(pixel => (pixel & 0xFFFFFF) != 0);
         }
 
+        /// <summary>Pumps until pbDrawing shows a new frame; returns the one it replaced.</summary>
+        private Image NextFrame()
+        {
+            Image frame = Get<PictureBox>(_form, "pbDrawing").Image;
+            Assert.True(Pump(() => Get<PictureBox>(_form, "pbDrawing").Image != frame, 10));
+            return frame;
+        }
+
         [Fact]
         public void LorenzDrawsUntilStop()
         {
             Button lorenz = Get<Button>(_form, "bLorenz");
             lorenz.PerformClick();
             Assert.True(Pump(() => lorenz.Text == "Stop" && Drawn(), 30));
+            // Each new frame releases the one it replaces.
+            Image frame = NextFrame();
+            Assert.Throws<ArgumentException>(() => frame.Width);
 
             lorenz.PerformClick();
             Assert.Equal("Lorenz", lorenz.Text);
@@ -41,12 +53,51 @@ namespace MultithreadingDemo.Tests
             // Stop is ignored until all 16 label tasks have joined the barrier.
             labels.PerformClick();
             Assert.Equal("Wait...", labels.Text);
-            Assert.True(Pump(() => labels.Text == "Stop" && panel.Controls.Count == 16, 60));
+            Assert.True(Pump(() => labels.Text == "Stop", 60));
+            // Stop shows only once every label is in place: a task still adding one waits on the UI thread.
+            Assert.Equal(16, panel.Controls.Count);
             Point[] before = panel.Controls.Cast<Control>().Select(label => label.Location).ToArray();
             Assert.True(Pump(() => !before.SequenceEqual(panel.Controls.Cast<Control>().Select(label => label.Location)), 10));
 
             labels.PerformClick();
             Assert.Equal("Labels", labels.Text);
+        }
+
+        [Fact]
+        public void LorenzAndLabelsStopEachTheirOwnTasks()
+        {
+            Button lorenz = Get<Button>(_form, "bLorenz");
+            Button labels = Get<Button>(_form, "bLabels");
+            labels.PerformClick();
+            Assert.True(Pump(() => labels.Text == "Stop", 60));
+            lorenz.PerformClick();
+            labels.PerformClick();
+            Assert.Equal("Labels", labels.Text);
+
+            Assert.True(Pump(() => lorenz.Text == "Stop" && Drawn(), 30));
+            lorenz.PerformClick();
+            Assert.Equal("Lorenz", lorenz.Text);
+        }
+
+        [Fact]
+        public void LorenzKeepsItsPictureWhileTheWorkerDraws()
+        {
+            Button lorenz = Get<Button>(_form, "bLorenz");
+            Button worker = Get<Button>(_form, "bWorker");
+            lorenz.PerformClick();
+            Assert.True(Pump(() => lorenz.Text == "Stop" && Drawn(), 30));
+            worker.PerformClick();
+            Assert.True(Pump(() => worker.Text == "Worker", 180));
+
+            // The frames Lorenz posts after the Worker hold its grey attractor alone.
+            NextFrame();
+            Assert.All(Pixels(Get<PictureBox>(_form, "pbDrawing").Image), pixel =>
+            {
+                Color color = Color.FromArgb(pixel);
+                Assert.True(color.R == color.G && color.G == color.B, color.ToString());
+            });
+            lorenz.PerformClick();
+            Assert.Equal("Lorenz", lorenz.Text);
         }
 
         [Fact]

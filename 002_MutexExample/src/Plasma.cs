@@ -115,7 +115,6 @@ namespace MutexExample
                     b.UnlockBits(b_data);
                     b_data = null;
                     b.Save(bmpfile);
-                    m.ReleaseMutex();
                 }
                 catch (Exception ex)
                 {
@@ -126,7 +125,12 @@ namespace MutexExample
                     }
                     g.DrawString(ex.Message, font, Brushes.White, 0, 0);
                     b.Save(bmpfile);
+                }
+                finally
+                {
+                    // Released and closed even when the save of the error picture fails too.
                     m.ReleaseMutex();
+                    m.Dispose();
                 }
             }
             catch (Exception ex)
@@ -134,8 +138,12 @@ namespace MutexExample
                 g.DrawString(ex.Message, font, Brushes.Yellow, 0, 0);
                 b.Save(bmpfile);
             }
-
-            font.Dispose();
+            finally
+            {
+                font.Dispose();
+                g.Dispose();
+                b.Dispose();
+            }
         }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+
 namespace MutexExample
 {
     class Program
@@ -6,6 +8,11 @@ namespace MutexExample
         {
             Plasma plasma = new Plasma();
             // Expects the output file path as the first argument.
+            if (args.Length < 1)
+            {
+                Console.WriteLine("Usage: MutexExample <file>");
+                return;
+            }
             plasma.DrawBitmap(args[0]);
         }
     }
