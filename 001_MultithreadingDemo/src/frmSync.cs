@@ -141,18 +141,18 @@ namespace MultithreadingDemo
 					n++;
 				}
 				mis = 0f;
-				nn = (Double)n;
+				nn = n;
 				foreach(KeyValuePair<Point, Int32> entry in histProbs) {
-					double pxy = (Double)entry.Value/nn;
-					double px = (Double)_histogram[entry.Key.X]/nn;
-					double py = (Double)_histogram[entry.Key.Y]/nn;
+					double pxy = entry.Value/nn;
+					double px = _histogram[entry.Key.X]/nn;
+					double py = _histogram[entry.Key.Y]/nn;
 					// Each joint bin adds pxy*log2(pxy/(px*py)) bits to the total.
 					float mi = (Single)Math.Round(pxy * Math.Log(pxy/(px*py), 2), 10);
 					mis += mi;
 				}
 				// Lag m goes to index m-1 at x = (m-1)*10, so lags 1 to 64 span x 0 to 630; each
 				// bit raises the point 70 pixels from the bottom edge.
-				_points[offbase+off-1] = new PointF((float)((offbase+off-1)*10), (float)(480-(70*mis)));
+				_points[offbase+off-1] = new PointF((offbase+off-1)*10, 480-(70*mis));
 
 				Int32 last = offbase;
 				_cdEvent.Signal();
@@ -239,22 +239,22 @@ namespace MultithreadingDemo
 					n++;
 				}
 				mis = 0f;
-				nn = (Double)n;
+				nn = n;
 				foreach(KeyValuePair<Point, Int32> entry in histProbs) {
-					double pxy = (Double)entry.Value/nn;
-					double px = (Double)_histogram[entry.Key.X]/nn;
-					double py = (Double)_histogram[entry.Key.Y]/nn;
+					double pxy = entry.Value/nn;
+					double px = _histogram[entry.Key.X]/nn;
+					double py = _histogram[entry.Key.Y]/nn;
 					float mi = (Single)Math.Round(pxy * Math.Log(pxy/(px*py), 2), 10);
 					mis += mi;
 				}
-				_points[offbase+off-1] = new PointF((float)((offbase+off-1)*10), (float)(480-(70*mis)));
+				_points[offbase+off-1] = new PointF((offbase+off-1)*10, 480-(70*mis));
 			return off;
 		}
-		private void ChainControlTask(Int32 ix)
+		private void ChainControlTask(Int32 off)
 		{
 			// Index off marks that worker as done; offbase advances only after all eight of the
 			// round have reported.
-			_bits[ix] = 1;
+			_bits[off] = 1;
 			for(Int32 i = 0; i < 8; i++) {
 				if(_bits[i] == 0) {
 					return;
@@ -390,15 +390,15 @@ namespace MultithreadingDemo
 						n++;
 					}
 					mis = 0f;
-					nn = (Double)n;
+					nn = n;
 					foreach(KeyValuePair<Point, Int32> entry in histProbs) {
-						double pxy = (Double)entry.Value/nn;
-						double px = (Double)_histogram[entry.Key.X]/nn;
-						double py = (Double)_histogram[entry.Key.Y]/nn;
+						double pxy = entry.Value/nn;
+						double px = _histogram[entry.Key.X]/nn;
+						double py = _histogram[entry.Key.Y]/nn;
 						float mi = (Single)Math.Round(pxy * Math.Log(pxy/(px*py), 2), 10);
 						mis += mi;
 					}
-					_points[m-1] = new PointF((float)((m-1)*10), (float)(480-(70*mis)));
+					_points[m-1] = new PointF((m-1)*10, 480-(70*mis));
 				}
 
 				lMISingle.Text = Math.Round(DateTime.Now.Subtract(sTim).TotalMilliseconds, 4).ToString() + " Milliseconds";
