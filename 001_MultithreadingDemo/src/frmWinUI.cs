@@ -261,7 +261,7 @@ namespace MultithreadingDemo
         private int[] _iBitmap = null;
         // The Worker's own, so that Lorenz running beside it keeps _bitmap.
         private Bitmap _workerBitmap = null;
-        private const double _t = 1.5;
+        private const double _yMax = 1.5;
         private const int _height = 480, _width = 640;
 
         /// <summary>
@@ -272,7 +272,7 @@ namespace MultithreadingDemo
         private void bwNewton_DoWork(object sender, DoWorkEventArgs e)
         {
             double n = 5;
-            double xmin = -2, xmax = 2, ymin = -_t, ymax = _t;
+            double xmin = -2, xmax = 2, ymin = -_yMax, ymax = _yMax;
             // Pixel spacing is 4 / 639 horizontally and 3 / 479 vertically, so both edges of each
             // range are sampled.
             double xi = (xmax - xmin) / (_width - 1);
@@ -298,7 +298,7 @@ namespace MultithreadingDemo
                             return;
                         }
                         // Newton step for f(r) = r^n - 1: u = -f(r) / f'(r).
-                        u = -(Complex.Pow(r, n) - (Complex)1) / ((Complex)n * Complex.Pow(r, (n - 1)));
+                        u = -(Complex.Pow(r, n) - 1) / (n * Complex.Pow(r, n - 1));
                         r = r + u;
 
                         // Converged when |u|^2 < 1e-11, i.e. when the step is shorter than about
