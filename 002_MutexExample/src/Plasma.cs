@@ -88,13 +88,13 @@ namespace MutexExample
                 {
                     // Seeds the four corners (0,0), (639,0), (639,479) and (0,479); Next(32767)>>8
                     // is 0..127, scaled to about 0..254.
-                    _bitmap[0x0] = ((1 +
+                    _bitmap[0] = ((1 +
                         ((_rand.Next(32767) >> 8) * 255)) >> 7);
-                    _bitmap[0x27f] = ((1 +
+                    _bitmap[639] = ((1 +
                         ((_rand.Next(32767) >> 8) * 255)) >> 7);
-                    _bitmap[0x4afff] = ((1 +
+                    _bitmap[639 + 640 * 479] = ((1 +
                         ((_rand.Next(32767) >> 8) * 255)) >> 7);
-                    _bitmap[0x4ad80] = ((1 +
+                    _bitmap[640 * 479] = ((1 +
                         ((_rand.Next(32767) >> 8) * 255)) >> 7);
 
                     Divide(0, 0, 639, 479, 30);
